@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class HumanAI : MonoBehaviour {
+	public static int count;
+}
