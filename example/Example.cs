@@ -9,7 +9,7 @@ using UnityEngine.UI;
 public static class Example
 {
 	static T Add<T> (string name) where T : Component, new () => new GameObject (name).AddComponent<T> ();
-	static GameObject Find (string name) => Engine.objects.First (g => g.name == name);
+	public static GameObject Find (string name) => Engine.objects.First (g => g.name == name);
 
 	static void Build (string level)
 	{

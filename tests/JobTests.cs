@@ -13,12 +13,11 @@ public class JobTests
 		Example.Start ();
 	}
 
-	static GameObject Find (string name) => Engine.objects.Find (g => g.name == name);
-	static bool Shown (string name) => Find (name).activeSelf;
+	static bool Shown (string name) => Example.Find (name).activeSelf;
 	static int Clones => Engine.objects.Count (g => g.name.EndsWith ("(Clone)"));
-	static float Emission => Find ("Water").GetComponent<ParticleSystem> ().emissionRate;
+	static float Emission => Example.Find ("Water").GetComponent<ParticleSystem> ().emissionRate;
 
-	static string Playing (string name) => Find (name).GetComponent<AudioSource> () is { isPlaying: true } a ? a.clip.name : null;
+	static string Playing (string name) => Example.Find (name).GetComponent<AudioSource> () is { isPlaying: true } a ? a.clip.name : null;
 
 	[Fact]
 	public void PauseStopsTimeAndResumeStartsIt ()
@@ -91,7 +90,7 @@ public class JobTests
 	[Fact]
 	public void SpeedingFadesInTheFillOut ()
 	{
-		var image = Find ("FillOut").GetComponent<Image> ();
+		var image = Example.Find ("FillOut").GetComponent<Image> ();
 		Example.Do ("1");
 		Assert.Equal (0, image.alpha);
 		Example.Do ("speeding");
