@@ -38,6 +38,7 @@ public class Plateform : MonoBehaviour
 		if (collider.gameObject.tag == "Roller")
 		{
 			End= true;
+			HumanAI.count= 0;
 			// Enemy must hold at most 8 entries, and EnemySpawn at least as many as Enemy.
 			EnemyS = new GameObject[8];
 			StartCoroutine (SpawnTime ());

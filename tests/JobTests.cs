@@ -65,11 +65,12 @@ public class JobTests
 	[Fact]
 	public void StationSpawnsASecondAfterTheRollerUntilSkip ()
 	{
+		Example.Do ("StartPlatform Skip");
 		Example.Do ("Station OnTriggerEnter Roller");
 		Example.Do ("0.9");
-		Assert.Equal (4, Clones);
+		Assert.Equal (0, Clones);
 		Example.Do ("0.2");
-		Assert.Equal (8, Clones);
+		Assert.Equal (4, Clones);
 		Example.Do ("StartPlatform Skip");
 		Assert.Equal (0, Clones);
 		Assert.True (Plateform.Over);
