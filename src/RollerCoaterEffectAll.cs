@@ -27,11 +27,11 @@ public class RollerCoaterEffectAll : MonoBehaviour
 			if(!gameObject.GetComponent<AudioSource> ().isPlaying){
 				gameObject.GetComponent<AudioSource> ().Play ();
 			}
-			StartCoroutine (Des ());
+			StartCoroutine (StopEmission ());
 		}
 	}
 
-	IEnumerator Des ()
+	IEnumerator StopEmission ()
 	{
 		// Emission stops after 1.5 s, and particles already emitted finish their lifetime.
 		yield return new WaitForSeconds (1.5f);
